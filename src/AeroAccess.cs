@@ -53,4 +53,24 @@ namespace AeroTrax
 
         #endregion
     }
+
+    /// <summary>
+    /// The Win32 MARGINS struct: how far the glass frame reaches into each side of the client area.
+    /// </summary>
+    [StructLayout(LayoutKind.Sequential)]
+    struct MARGINS
+    {
+        public int cxLeftWidth;
+        public int cxRightWidth;
+        public int cyTopHeight;
+        public int cyBottomHeight;
+
+        public MARGINS(Thickness t)
+        {
+            cxLeftWidth = (int)t.Left;
+            cxRightWidth = (int)t.Right;
+            cyTopHeight = (int)t.Top;
+            cyBottomHeight = (int)t.Bottom;
+        }
+    }
 }
