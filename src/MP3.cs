@@ -9,6 +9,10 @@ namespace AeroTrax
 
         public void OpenMP3(string MP3Path)
         {
+            // Closing first frees the alias for the new file; on the first open there is
+            // nothing to close, and MCI's error then is harmless and unread.
+            CommandString = "close Mp3File";
+            mciSendString(CommandString, null, 0, 0);
             // The path is quoted so spaces are allowed; the alias lets later commands name the
             // device.
             CommandString = "open \"" + MP3Path + "\" type MPEGVideo alias Mp3File";
