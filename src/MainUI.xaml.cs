@@ -130,10 +130,8 @@ namespace AeroTrax
             // Modifiers must equal exactly Control, so Ctrl+Shift+O does not match.
             if (Keyboard.Modifiers == ModifierKeys.Control && e.Key == Key.O)
             {
+                // FileOk calls OpenFile for a chosen file, as for the tray's Open item.
                 this.objOpen.ShowDialog();
-                // FileOk has already called OpenFile for a chosen file; this second call opens the
-                // previous path again after a cancel.
-                this.OpenFile();
                 return;
             }
         }
