@@ -27,7 +27,7 @@ namespace AeroTrax
         private string strPath = string.Empty;
 
         /// <summary>
-        /// Tracks which image the button shows; it is set true even when no file ends up playing.
+        /// Tracks which image the button shows: true while the Pause image is shown.
         /// </summary>
         bool Playing = false;
 
@@ -87,8 +87,12 @@ namespace AeroTrax
                 else
                 {
                     // With no path yet, playback starts from the FileOk handler once a file is
-                    // chosen.
-                    this.objOpen.ShowDialog();
+                    // chosen; after a cancel nothing plays, so the Play image comes back.
+                    if (this.objOpen.ShowDialog() != System.Windows.Forms.DialogResult.OK)
+                    {
+                        this.PlayPauseImage.Source = PlayImageSource;
+                        return;
+                    }
                 }
                 Playing = true;
             }
